@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with no fields or methods; it adds no behaviour to the object it sits on.
+/// </summary>
+public class generators : MonoBehaviour
+{
+}
