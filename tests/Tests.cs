@@ -85,10 +85,11 @@ public class Tests
     public void Answers_are_counted_and_marked(int right, int mark)
     {
         Scene scene = play("11", "start");
+        List<Law> file = laws(11);
         for (int task = 0; task < 10; task++)
         {
             Assert.Equal(task + 1 + "/10", scene.text("task_counter"));
-            string answer = laws(11).Single(l => l.text == scene.text("law")).correct_formul;
+            string answer = file.Single(l => l.text == scene.text("law")).correct_formul;
             int button = Enumerable.Range(1, 3).First(i => (scene.text("formul" + i) == answer) == (task < right));
             scene.run(button.ToString());
         }
