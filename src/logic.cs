@@ -53,7 +53,7 @@ public class logic : MonoBehaviour
 {
     List<string> laws = new List<string>();
     List<int> laws_id = new List<int>();
-    List<int> formul_oder = new List<int>();
+    List<int> formul_order = new List<int>();
     rules Myrule = new rules();
     rules r = new rules();
 
@@ -117,18 +117,18 @@ public class logic : MonoBehaviour
     {
         cur_law = Myrule.laws[task];
 
-        formul_oder.Clear();
+        formul_order.Clear();
 
         // Builds 0,1,2 and shuffles it so the three formulas appear in a new order each question;
         // every law needs at least three formulas.
-        rand_gen(formul_oder, 3);
+        rand_gen(formul_order, 3);
 
         law.text = cur_law.text;
         // Buttons show formulas by shuffled position, while answer_pick compares text, so the
         // order never affects scoring.
-        formul1.text = cur_law.formuls[formul_oder[0]];
-        formul2.text = cur_law.formuls[formul_oder[1]];
-        formul3.text = cur_law.formuls[formul_oder[2]];
+        formul1.text = cur_law.formuls[formul_order[0]];
+        formul2.text = cur_law.formuls[formul_order[1]];
+        formul3.text = cur_law.formuls[formul_order[2]];
         gameset(true);
     }
 
