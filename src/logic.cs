@@ -173,7 +173,7 @@ public class logic : MonoBehaviour
         game();
     }
 
-    int mk(int cor)
+    int get_mark(int cor)
     {
         // Thresholds are fractions of task_size: with 20 questions, 18 correct gives 5, 14 gives
         // 4, 10 gives 3, fewer gives 2.
@@ -206,7 +206,7 @@ public class logic : MonoBehaviour
             // After the last question the end screen replaces the next question, and task stays
             // equal to task_size.
             result.text = "Ты справился с " + correct + " из " + task_size;
-            mark.text = "Твоя оценка " + mk(correct);
+            mark.text = "Твоя оценка " + get_mark(correct);
             endScrean.SetActive(true);
         }
     }
